@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SpecialCone : MonoBehaviour {
+
+	public static bool Ever;
+}
