@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -10,18 +12,21 @@ using Xunit;
 // the scene built by the example's builder, and what the game prints kept for the test to read.
 public class Play {
 
+	static Dictionary<FieldInfo, object> atStart = typeof(DoltMove).Assembly.GetTypes()
+		.SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.ToDictionary(field => field, field => field.GetValue(null));
+
 	StringWriter output = new StringWriter();
 
 	public Play(string scene) {
-		foreach (Type type in typeof(DoltMove).Assembly.GetTypes()) {
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
-				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			}
-			type.TypeInitializer?.Invoke(null, null);
+		foreach (KeyValuePair<FieldInfo, object> field in atStart) {
+			field.Key.SetValue(null, field.Value);
 		}
 		Input.held.Clear();
+		Engine.loading = null;
 		Console.SetOut(output);
 		Scenes.Load(scene);
+		Engine.Starts();
 	}
 
 	public string Run(params string[] lines) {
