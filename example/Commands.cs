@@ -93,8 +93,8 @@ public static class Commands {
 		string shown = $"{o.name} active={o.activeSelf} tag={o.tag} position={o.transform.position} rotation={o.transform.rotation}";
 		foreach (Component c in o.components) {
 			shown += c switch {
-				GUIText t => $" text=\"{t.text}\"",
-				UnityEngine.UI.Text t => $" text=\"{t.text}\"",
+				GUIText t => $" text=\"{t.text.Replace("\n", "\\n")}\"",
+				UnityEngine.UI.Text t => $" text=\"{t.text.Replace("\n", "\\n")}\"",
 				Renderer r => $" material={r.sharedMaterial}",
 				Halo h => " halo=" + (h.enabled ? "on" : "off"),
 				Animation a => " animation=" + a.playing,

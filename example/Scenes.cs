@@ -130,7 +130,7 @@ public static class Scenes {
 		bridge.AddComponent<DrawBridge>();
 		bridge.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 90));
 
-		GameObject target = Make("MoltTarget", "Untagged", -30, 1, 64);
+		GameObject target = Make("MoltTarget", "Untagged", -15.6f, 1, 59.2f);
 		for (int i = 1; i <= 2; i++) {
 			GameObject molt = Make("Molt" + i, "Untagged", -30, 1, 20 * i);
 			MoltFollow mf = molt.AddComponent<MoltFollow>();

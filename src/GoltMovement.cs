@@ -18,7 +18,7 @@ public class GoltMovement : MonoBehaviour {
 		DecidePhase();
 	}
 
-	void onCollisionEnter(Collision collision) {
+	void OnCollisionEnter(Collision collision) {
 		if (collision.gameObject.CompareTag("WALL")) {
 			transform.position = prev;
 		}

@@ -39,5 +39,7 @@ public class Play {
 
 	public static GameObject Find(string name) => Commands.Find(name);
 
+	public static string At(string name) => Find(name).transform.position.ToString();
+
 	public static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
 }

@@ -5,17 +5,15 @@ public class WalkTests {
 
 	Play game = new Play("Scene1");
 
-	static string At(string name) => Play.Find(name).transform.position.ToString();
-
 	static string Text(string name) => Play.Get<GUIText>(name).text;
 
 	[Fact]
 	public void KeysMoveDoltAlongHisAxesAndTurnHisModel() {
 		game.Run("hold D", "frames 50", "release D");
-		Assert.Equal("(10.00, 1.00, 0.00)", At("Dolt"));
+		Assert.Equal("(10.00, 1.00, 0.00)", Play.At("Dolt"));
 		Assert.Equal(Quaternion.Euler(new Vector3(-60, 0, 90)).ToString(), Play.Find("DoltModel").transform.rotation.ToString());
 		game.Run("hold UpArrow", "frames 25", "release UpArrow");
-		Assert.Equal("(10.00, 1.00, 5.00)", At("Dolt"));
+		Assert.Equal("(10.00, 1.00, 5.00)", Play.At("Dolt"));
 		Assert.Equal(Quaternion.Euler(new Vector3(-60, -90, 90)).ToString(), Play.Find("DoltModel").transform.rotation.ToString());
 	}
 
@@ -48,9 +46,9 @@ public class WalkTests {
 	[Fact]
 	public void RunwayRunsDoltForwardWhateverTheKeys() {
 		game.Run("enter Dolt Runway", "hold S", "frames 10");
-		Assert.Equal("(0.00, 1.00, 10.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 10.00)", Play.At("Dolt"));
 		game.Run("exit Dolt Runway", "frames 10");
-		Assert.Equal("(0.00, 1.00, 8.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 8.00)", Play.At("Dolt"));
 		Assert.Equal("DOLT enjoyed the runways", Text("OtherText"));
 	}
 
@@ -66,11 +64,11 @@ public class WalkTests {
 	public void FallsAndSpikesPutDoltBackAtHisStart() {
 		game.Run("hold W", "frames 50", "release W");
 		Assert.Equal("Fungus: Fallen\n", game.Run("enter Dolt Fell"));
-		Assert.Equal("(0.00, 1.00, 0.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 0.00)", Play.At("Dolt"));
 		Assert.Equal("damage", Play.Get<AudioSource>("Dolt").lastPlayed.name);
 		game.Run("hold W", "frames 50", "release W");
 		Assert.Equal("Fungus: Crystal\n", game.Run("enter Dolt Spike"));
-		Assert.Equal("(0.00, 1.00, 0.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 0.00)", Play.At("Dolt"));
 		Assert.Equal("", game.Run("enter Dolt Spike"));
 		Quaternion spin = Play.Find("Spike").transform.rotation;
 		Assert.True(spin.z > 0.3f && spin.x == 0 && spin.y == 0);
@@ -87,7 +85,7 @@ public class WalkTests {
 		Assert.True(Play.Get<Halo>("Light1").enabled);
 		Assert.False(Play.Get<Halo>("Light2").enabled);
 		game.Run("hold W", "frames 50", "release W", "enter Dolt Fell");
-		Assert.Equal("(0.00, 1.00, 10.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 10.00)", Play.At("Dolt"));
 		Assert.Equal("Fungus: ChkPntt\n", game.Run("enter Dolt Checkpoint2", "frames 1"));
 		Assert.True(Play.Get<Halo>("Light2").enabled);
 	}
@@ -109,7 +107,7 @@ public class WalkTests {
 		Assert.Equal(1, Play.Get<AudioSource>("Camera").volume);
 		game.Run("hold W", "frames 50", "release W", "enter Dolt Checkpoint", "hold W", "frames 50", "release W");
 		Assert.Equal("Fungus: Fallen\n", game.Run("enter Dolt Checkpoint", "enter Dolt Fell"));
-		Assert.Equal("(0.00, 1.00, 10.00)", At("Dolt"));
+		Assert.Equal("(0.00, 1.00, 10.00)", Play.At("Dolt"));
 		Assert.Equal("", game.Run("enter Dolt Fell"));
 	}
 }
