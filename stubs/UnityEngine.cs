@@ -190,9 +190,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 
 		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
 
-		public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 	}
