@@ -54,7 +54,7 @@ public class CameraFollow : MonoBehaviour {
 				transform.LookAt(player.transform.position);
 			}
 			transform.position = player.transform.position + (transform.position - player.transform.position).normalized * distance + height;
-			if (Input.GetKey (KeyCode.LeftBracket) && limit<90) {
+			if (Input.GetKey (KeyCode.LeftBracket) && transform.eulerAngles.x<limit) {
 				
 				transform.RotateAround (player.transform.position, Vector3.right, spd * -1f * Time.deltaTime);
 			}

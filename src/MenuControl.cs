@@ -6,7 +6,7 @@ public class MenuControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Input.GetKey(KeyCode.H)) {
+		if(Input.GetKeyDown(KeyCode.H)) {
 			SceneManager.LoadSceneAsync("Scene1", LoadSceneMode.Single);
 		}
 	}

@@ -25,7 +25,7 @@ public class Phone : MonoBehaviour {
 				DoltMove.phone = true;
 
 				float vol = Random.Range(volLowRange, volHighRange);
-				me.PlayOneShot(pickup, vol);
+				other.gameObject.GetComponent<AudioSource>().PlayOneShot(pickup, vol);
 			}
 		}
 	}

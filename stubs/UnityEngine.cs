@@ -239,6 +239,18 @@ namespace UnityEngine {
 
 		public Vector3 forward => rotation * Vector3.forward;
 
+		public Vector3 eulerAngles {
+			get {
+				Quaternion q = rotation;
+				return new Vector3(
+					Degrees(MathF.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+					Degrees(MathF.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+					Degrees(MathF.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+			}
+		}
+
+		static float Degrees(float radians) => (radians * Mathf.Rad2Deg + 360) % 360;
+
 		public void Translate(Vector3 translation) => position += rotation * translation;
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 

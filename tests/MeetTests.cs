@@ -50,7 +50,7 @@ public class MeetTests {
 		Assert.Equal(0.71, Play.Find("Bridge").transform.rotation.z, 2);
 		Assert.Equal("Fungus: Found\n", game.Run("enter Dolt Phone", "frames 1"));
 		Assert.False(Play.Find("Phone").activeSelf);
-		Assert.Equal("pickup", Play.Get<AudioSource>("Phone").lastPlayed.name);
+		Assert.Equal("pickup", Play.Get<AudioSource>("Dolt").lastPlayed.name);
 		Assert.Equal("Fungus: Wise02\n", game.Run("enter Dolt Wise", "frames 100"));
 		Assert.InRange(Play.Find("Bridge").transform.rotation.z, 0.3f, 0.4f);
 		game.Run("frames 100");

@@ -24,6 +24,9 @@ public class WalkTests {
 		Assert.Equal(180, (camera.position - new Vector3(0, 33, -20) - dolt.position).magnitude, 1);
 		Assert.True(Vector3.Cross(camera.forward, (dolt.position - camera.position).normalized).magnitude < 0.01f);
 		Vector3 before = camera.position;
+		game.Run("hold LeftBracket", "frames 10", "release LeftBracket");
+		Assert.True(camera.position.y < before.y - 1);
+		before = camera.position;
 		game.Run("hold RightBracket", "frames 10", "release RightBracket");
 		Assert.True((camera.position - before).magnitude > 1);
 		Assert.Contains("Music off", game.Run("hold M", "frames 1", "release M"));
