@@ -71,10 +71,10 @@ public class DoltMove : MonoBehaviour {
 
 	public int Delay = 900;
 
-	private bool bob= true;
+	private bool firstFall= true;
 
-	private bool oncer = true;
-	private bool docer = true;
+	private bool firstCheckpoint = true;
+	private bool firstCheckpoint2 = true;
 
 	private Vector3 startpoint;
 
@@ -215,22 +215,22 @@ public class DoltMove : MonoBehaviour {
 			float vol = Random.Range(volLowRange, volHighRange);
 			me.PlayOneShot(DamageSound, vol);
 
-			if(bob) {
-				bob = false;
+			if(firstFall) {
+				firstFall = false;
 				Flowchart.BroadcastFungusMessage ("Fallen");
 			}
 		}
 		if(other.gameObject.CompareTag("Checkpoint"))	{
-			if(oncer) {
-				oncer = false;
+			if(firstCheckpoint) {
+				firstCheckpoint = false;
 				startpoint = transform.position;
 				LightChange.change = true;
 				Flowchart.BroadcastFungusMessage ("ChkPnt");
 			}
 		}
 		if(other.gameObject.CompareTag("Checkpoint2"))	{
-			if(docer) {
-				docer = false;
+			if(firstCheckpoint2) {
+				firstCheckpoint2 = false;
 				startpoint = transform.position;
 				LightChange2.changee = true;
 				Flowchart.BroadcastFungusMessage ("ChkPntt");
