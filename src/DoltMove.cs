@@ -232,7 +232,7 @@ public class DoltMove : MonoBehaviour {
 			if(firstCheckpoint2) {
 				firstCheckpoint2 = false;
 				startpoint = transform.position;
-				LightChange2.changee = true;
+				LightChange2.change = true;
 				Flowchart.BroadcastFungusMessage ("ChkPntt");
 			}
 			

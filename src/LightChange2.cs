@@ -6,7 +6,7 @@ public class LightChange2 : MonoBehaviour {
 	public Material Mat1;
 	public Material Mat2;
 	
-	public static bool changee;
+	public static bool change;
 	private Component halo;
 	// Use this for initialization
 	void Start () {
@@ -20,7 +20,7 @@ public class LightChange2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(changee) {
+		if(change) {
 			rend.sharedMaterial = Mat2;
 			halo.GetType().GetProperty("enabled").SetValue(halo, true, null);
 		}
