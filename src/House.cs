@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class House : MonoBehaviour {
 
-	private Animation CONTROLL;
+	private Animation anim;
 
 	public static bool AnimatedSecond;
 
@@ -38,7 +38,7 @@ public class House : MonoBehaviour {
 	void Start () {
 		starter = new Vector3 (-23.1f, 73.35f, 1529f);
 		transform.position = starter;
-		CONTROLL = GetComponent<Animation> ();
+		anim = GetComponent<Animation> ();
 	}
 	
 	
@@ -46,13 +46,13 @@ public class House : MonoBehaviour {
 		if(Defeated == false) {
 			if (awaken == true) {
 				if(flow == true) {
-					CONTROLL.Play ("House");
+					anim.Play ("House");
 					flow = false;
 					Invoke ("Create", 10f);
 				}
 			}
 			else if (flow2 == true) {
-				CONTROLL.Play ("House01");
+				anim.Play ("House01");
 				flow2 = false;
 			}
 		}
@@ -61,7 +61,7 @@ public class House : MonoBehaviour {
 			f2.SetActive(false);
 			f3.SetActive(false);
 			f4.SetActive(false);
-			CONTROLL.Play ("House03");
+			anim.Play ("House03");
 			Flowchart.BroadcastFungusMessage("HD");
 			flow3 = false;
 			Invoke ("Finale", 4f);
@@ -69,7 +69,7 @@ public class House : MonoBehaviour {
 	}
 
 	void Finale() {
-		CONTROLL.Play ("HouseDead");
+		anim.Play ("HouseDead");
 		SpecialCone.Ever = false;
 		int PlayerScore = DoltMove.score;
 
@@ -92,7 +92,7 @@ public class House : MonoBehaviour {
 	}
 
 	void Create () {
-		CONTROLL.Play ("House02");
+		anim.Play ("House02");
 		Flowchart.BroadcastFungusMessage("Ha");
 		FireBall.born = true;
 	}
