@@ -53,8 +53,7 @@ public class Key : MonoBehaviour
 		if (target != null && active) {
 			transform.LookAt(target);
 			transform.position = target.position + (transform.position - target.position).normalized * distance;
-			Vector3 tempPos = transform.position;
-			if (tempPos.y<target.position.y) {
+			if (transform.position.y<target.position.y) {
 				transform.position=transform.position + Vector3.up;
 			}
 			
