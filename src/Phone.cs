@@ -5,8 +5,6 @@ public class Phone : MonoBehaviour {
 
 	public AudioClip pickup;
 	
-	private AudioSource me;
-	
 	private Transform Player;
 
 	public float distance = 10f;
@@ -16,7 +14,7 @@ public class Phone : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		me=GetComponent<AudioSource>();
+	
 	}
 	
 	void OnCollisionEnter(Collision other) {
